@@ -6,6 +6,10 @@ namespace HelpClass
 {
     public class ChangeStr
     {
+        static ChangeStr()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);//gb2312等代码页编码
+        }
 
 
         #region 16进度转换子程序
@@ -676,7 +680,7 @@ namespace HelpClass
         {
             string value = tmp[index + 2] + tmp[index + 1] + tmp[index];
             string rr1 = "";
-            value = Convert.ToString(int.Parse(value, System.Globalization.NumberStyles.HexNumber), 2);
+            value = Convert.ToString(int.Parse(value, System.Globalization.NumberStyles.HexNumber), 2).PadLeft(24, '0');
             if (value.Substring(0, 1) == "1")
             {
                 rr1 = "-";
