@@ -9,6 +9,7 @@ namespace HelpClass
         public static void WriteLogs(string log)
         {
 
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             StreamWriter sw = File.AppendText(FilePath);
             try
             {
