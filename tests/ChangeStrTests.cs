@@ -16,6 +16,13 @@ namespace AllBll.Tests
         }
 
         [Fact]
+        public void ByteToStringGivesTheByteInDecimal()
+        {
+            Assert.Equal("10", cs.ByteToString(0x0A));
+            Assert.Equal("255", cs.ByteToString(0xFF));
+        }
+
+        [Fact]
         public void GongliBiaoTakesTheSignFromTheTopBit()
         {
             Assert.Equal("5", cs.GongliBiao(0, new[] { "05", "00", "00" }));

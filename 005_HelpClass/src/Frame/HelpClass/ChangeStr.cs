@@ -212,7 +212,7 @@ namespace HelpClass
         {
             string mmm = "";
 
-            mmm = tmpByte.ToString();
+            mmm = tmpByte.ToString("X");
             mmm = Convert.ToString(int.Parse(mmm, System.Globalization.NumberStyles.HexNumber));
 
             return mmm;
