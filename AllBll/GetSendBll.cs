@@ -36,7 +36,7 @@ namespace AllBll
 
         public GetSendBll()
         {
-            sgd.GetDataD += new Action<byte[]>(sgd_GetDataD);
+            sgd.GetDataD += sgd_GetDataD;
         }
 
         /// <summary>

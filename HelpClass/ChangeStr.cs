@@ -316,7 +316,7 @@ namespace HelpClass
             if (character.Length == 1)
             {
                 System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
-                int intAsciiCode = (int)asciiEncoding.GetBytes(character)[0];
+                int intAsciiCode = asciiEncoding.GetBytes(character)[0];
                 return (intAsciiCode);
             }
             else
@@ -469,7 +469,7 @@ namespace HelpClass
                     }
                 }
             }
-            tmp = (int)((j << 8) + jj);
+            tmp = (j << 8) + jj;
             return tmp;
         }
 

@@ -79,7 +79,7 @@ namespace DataAnalysis.GetDataAnalysis
                     ret = "无效";
                 else
                 {
-                    ret = ((int)((data[0]<<8)+data[1])).ToString();
+                    ret = ((data[0]<<8)+data[1]).ToString();
                 }
                 return ret;
             }

@@ -34,22 +34,22 @@ namespace DataAnalysis.GetDataAnalysis
                 _GetModel.WrongData=GetWrongData(model.DataUse[1]);
                 string strAtuSpeed=Convert.ToString( model.DataUse[2], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[3], 16).PadLeft(2, '0');
-                _GetModel.AtuSpeed=((Int16)Convert.ToInt16(strAtuSpeed, 16)).ToString();
+                _GetModel.AtuSpeed=Convert.ToInt16(strAtuSpeed, 16).ToString();
                 string strQDQMDY = Convert.ToString(model.DataUse[4], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[5], 16).PadLeft(2, '0');
                 _GetModel.QDQMDY = (Convert.ToInt16(strQDQMDY, 16) / 10d).ToString("0.0");
                 string strQDQTem = Convert.ToString(model.DataUse[6], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[7], 16).PadLeft(2, '0');
-                _GetModel.QDQTem = ((Int16)Convert.ToInt16(strQDQTem, 16)).ToString();
+                _GetModel.QDQTem = Convert.ToInt16(strQDQTem, 16).ToString();
                 string strAddWrong = Convert.ToString(model.DataUse[8], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[9], 16).PadLeft(2, '0');
-                _GetModel.AddWrong = ((Int16)Convert.ToInt16(strAddWrong, 16)).ToString();
+                _GetModel.AddWrong = Convert.ToInt16(strAddWrong, 16).ToString();
                 _GetModel.MackDate = GetMackTiem(new byte[] { model.DataUse[10], model.DataUse[11] });
                 string strMaiChong = Convert.ToString(model.DataUse[12], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[13], 16).PadLeft(2, '0')+
                           Convert.ToString(model.DataUse[14], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[15], 16).PadLeft(2, '0');
-                _GetModel.MaiChong = ((Int32)Convert.ToInt32(strMaiChong, 16)).ToString();               
+                _GetModel.MaiChong = Convert.ToInt32(strMaiChong, 16).ToString();               
             }
             catch (Exception)
             {

@@ -10,7 +10,7 @@ namespace DataModel.SendDataDodel
         {
             SendData.AddRange(getTwoData(ddm.YXDL));
 
-            SendData.Add((byte)0);
+            SendData.Add(0);
             SendData.Add((byte)ddm.XFData);
 
             SendData.AddRange(getTwoData(ddm.DLH_KP));
@@ -22,11 +22,11 @@ namespace DataModel.SendDataDodel
             SendData.AddRange(getTwoData(ddm.SpeedQZ_KP));
             SendData.AddRange(getTwoData(ddm.BadAddData));
             
-            SendData.Add((byte)0);
+            SendData.Add(0);
             SendData.Add((byte)ddm.AtuAgle);
-            SendData.Add((byte)0);
+            SendData.Add(0);
             SendData.Add((byte)ddm.QDQSN);
-            SendData.Add((byte)0);
+            SendData.Add(0);
             SendData.Add((byte)ddm.DJType);
             SendData.AddRange(getTwoData(ddm.SJDLL));
             SendData.AddRange(getTwoData(ddm.FPFZ));
@@ -39,7 +39,7 @@ namespace DataModel.SendDataDodel
 
             SendData.AddRange(getTwoData(ddm.P111));
             SendData.AddRange(getTwoData(ddm.P112));
-            SendData.Add((byte)0);
+            SendData.Add(0);
             SendData.Add((byte)ddm.P200);
             SendData.AddRange(getTwoData(ddm.P201));
             SendData.AddRange(getTwoData(ddm.P202));
