@@ -131,19 +131,17 @@ namespace DataSendAndGet
 
             while (_buffer.Count > 15)
             {
-                List<byte> buff = _buffer;
                 List<byte> startInfo = new List<byte>();
                 startInfo.Add(0x10);
                 startInfo.Add(0x02);
-                int findStart = FindIndex(buff, startInfo);
+                int findStart = FindIndex(_buffer, startInfo);
                 int findEnd = -1;
                 if (findStart > -1)
                 {
-                    List<byte> findList = _buffer;
                     List<byte> endInfo = new List<byte>();
                     endInfo.Add(0x10);
                     endInfo.Add(0x03);
-                    findEnd = FindIndex(findList, endInfo);
+                    findEnd = FindIndex(_buffer, endInfo);
                 }
 
 
@@ -162,11 +160,10 @@ namespace DataSendAndGet
                             {
                                 Getdata.Add(Getdatas[i]);
                             }
-                            List<byte> find = Getdata;
                             List<byte> startInfo1 = new List<byte>();
                             startInfo1.Add(0x10);
                             startInfo1.Add(0x02);
-                            int findStart1 = FindIndex(find, startInfo1);
+                            int findStart1 = FindIndex(Getdata, startInfo1);
                             if (findStart1 == -1)
                             {
                                 // 移除已检出的数据

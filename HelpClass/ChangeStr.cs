@@ -57,7 +57,7 @@ namespace HelpClass
                 s += " ";//空格
             }
             System.Text.Encoding chs = System.Text.Encoding.GetEncoding(charset);
-            byte[] bytes = System.Text.Encoding.GetEncoding(charset).GetBytes(s);
+            byte[] bytes = chs.GetBytes(s);
             string str = "";
 
             for (int i = 0; i < bytes.Length; i++)
@@ -425,7 +425,6 @@ namespace HelpClass
             data.CopyTo(a, 0);
             int code = 0;
             int k = 0;
-            int tmp = 0;
             byte j = a[code++];
             byte jj = a[code++];
             a[len] = 0;
@@ -469,8 +468,7 @@ namespace HelpClass
                     }
                 }
             }
-            tmp = (j << 8) + jj;
-            return tmp;
+            return (j << 8) + jj;
         }
 
         public byte[] CRCLH(byte[] crcbyte)
@@ -478,8 +476,7 @@ namespace HelpClass
             byte[] lh = new byte[2];
 
             byte l, h;
-            int tmp = 0;
-            tmp = GetKey(crcbyte);
+            int tmp = GetKey(crcbyte);
             l = (byte)(tmp >> 8);
             h = (byte)(tmp & 255);
 
