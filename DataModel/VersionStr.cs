@@ -4,10 +4,10 @@ namespace DataModel
     {
         private string _devVersionStr = "";
         private string _qdqxh = "";
-        public VersionStr(string str,string str1)
+        public VersionStr(string devVersionStr,string qdqxh)
         {
-            _devVersionStr = str;
-            _qdqxh = str1;
+            _devVersionStr = devVersionStr;
+            _qdqxh = qdqxh;
         }
 
         public string DevVersionStr

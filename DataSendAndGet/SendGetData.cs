@@ -199,7 +199,7 @@ namespace DataSendAndGet
         }
         public void dealPortData1(byte[] a)
         {
-            int num = 0;
+            int crc = 0;
             a = CS.sub10(a);
             if (a.Length > 6)
             {
@@ -208,11 +208,11 @@ namespace DataSendAndGet
                 {
                     getData[i - 2] = a[i];
                 }
-                num = CS.GetKey(getData);
-                byte num1 = (byte)(num >> 8);
-                byte num2 = (byte)(num & 0xff);
+                crc = CS.GetKey(getData);
+                byte crcHigh = (byte)(crc >> 8);
+                byte crcLow = (byte)(crc & 0xff);
 
-                if (num1 == a[a.Length - 4] && num2 == a[a.Length - 3])
+                if (crcHigh == a[a.Length - 4] && crcLow == a[a.Length - 3])
                 {
                 }
                 else

@@ -152,18 +152,18 @@ namespace HelpClass
         /// <returns>转换后的string类型数字</returns>
         public string ByteToHexString(byte[] tmpByte)
         {
-            string mmm = "";
-            string mma = "";
-            string nnn = "";
+            string hexString = "";
+            string decimalText = "";
+            string hexByte = "";
             for (int i = 0; i < tmpByte.Length; i++)
             {
-                mma = tmpByte[i].ToString();
+                decimalText = tmpByte[i].ToString();
 
-                nnn = Convert.ToString(int.Parse(mma), 16);
-                switch (nnn.Length)
+                hexByte = Convert.ToString(int.Parse(decimalText), 16);
+                switch (hexByte.Length)
                 {
                     case 1:
-                        nnn = "0" + nnn;
+                        hexByte = "0" + hexByte;
 
                         break;
                     case 2:
@@ -173,11 +173,11 @@ namespace HelpClass
                         break;
                 }
                 //机器码转换为字符串
-                mmm = mmm + nnn + "H ";
+                hexString = hexString + hexByte + "H ";
             }
 
-            mmm = mmm.ToUpper();
-            return mmm;
+            hexString = hexString.ToUpper();
+            return hexString;
         }
 
 
@@ -210,12 +210,12 @@ namespace HelpClass
         /// <returns>转字符</returns>
         public string ByteToString(byte tmpByte)
         {
-            string mmm = "";
+            string result = "";
 
-            mmm = tmpByte.ToString("X");
-            mmm = Convert.ToString(int.Parse(mmm, System.Globalization.NumberStyles.HexNumber));
+            result = tmpByte.ToString("X");
+            result = Convert.ToString(int.Parse(result, System.Globalization.NumberStyles.HexNumber));
 
-            return mmm;
+            return result;
         }
 
         /// <summary>
@@ -405,13 +405,13 @@ namespace HelpClass
             string miniute = "";
             string second = "";
 
-            string pp = tmp[index + 3] + tmp[index + 2] + tmp[index + 1] + tmp[index];
-            year = time(pp, 0, 6);
-            month = time(pp, 6, 4);
-            day = time(pp, 10, 5);
-            hour = time(pp, 15, 5);
-            miniute = time(pp, 20, 6);
-            second = time(pp, 26, 6);
+            string timeHex = tmp[index + 3] + tmp[index + 2] + tmp[index + 1] + tmp[index];
+            year = time(timeHex, 0, 6);
+            month = time(timeHex, 6, 4);
+            day = time(timeHex, 10, 5);
+            hour = time(timeHex, 15, 5);
+            miniute = time(timeHex, 20, 6);
+            second = time(timeHex, 26, 6);
             Time = year + "-" + month + "-" + day + " " + hour + ":" + miniute + ":" + second;
             return Time;
         }
@@ -425,8 +425,8 @@ namespace HelpClass
             data.CopyTo(a, 0);
             int code = 0;
             int k = 0;
-            byte j = a[code++];
-            byte jj = a[code++];
+            byte crcHigh = a[code++];
+            byte crcLow = a[code++];
             a[len] = 0;
             a[len + 1] = 0;
             while ((len = len - 1) >= 0)
@@ -434,41 +434,41 @@ namespace HelpClass
                 byte i = a[code++];
                 for (k = 0; k < 8; k++)
                 {
-                    if (((j & 0X80) >> 7) == 1)
+                    if (((crcHigh & 0X80) >> 7) == 1)
                     {
-                        j = (byte)(j << 1);
-                        if (((jj & 0X80) >> 7) == 1)
+                        crcHigh = (byte)(crcHigh << 1);
+                        if (((crcLow & 0X80) >> 7) == 1)
                         {
-                            j = (byte)(j | 0x1);
+                            crcHigh = (byte)(crcHigh | 0x1);
                         }
 
-                        jj = (byte)(jj << 1);
+                        crcLow = (byte)(crcLow << 1);
                         if (((i & 0X80) >> 7) == 1)
                         {
-                            jj = (byte)(jj | 0x1);
+                            crcLow = (byte)(crcLow | 0x1);
                         }
                         i = (byte)(i << 1);
-                        j = (byte)(j ^ 0x10);
-                        jj = (byte)(jj ^ 0x21);
+                        crcHigh = (byte)(crcHigh ^ 0x10);
+                        crcLow = (byte)(crcLow ^ 0x21);
 
                     }
                     else
                     {
-                        j = (byte)(j << 1);
-                        if (((jj & 0X80) >> 7) == 1)
+                        crcHigh = (byte)(crcHigh << 1);
+                        if (((crcLow & 0X80) >> 7) == 1)
                         {
-                            j = (byte)(j | 0x1);
+                            crcHigh = (byte)(crcHigh | 0x1);
                         }
-                        jj = (byte)(jj << 1);
+                        crcLow = (byte)(crcLow << 1);
                         if (((i & 0X80) >> 7) == 1)
                         {
-                            jj = (byte)(jj | 0x1);
+                            crcLow = (byte)(crcLow | 0x1);
                         }
                         i = (byte)(i << 1);
                     }
                 }
             }
-            return (j << 8) + jj;
+            return (crcHigh << 8) + crcLow;
         }
 
         public byte[] CRCLH(byte[] crcbyte)
@@ -564,13 +564,13 @@ namespace HelpClass
                 srt = dispostr.Substring(0, 2) + "H " + dispostr.Substring(2, 2) + "H " + srt;
             }
             srt = srt.ToUpper();
-            byte[] qq = hexStringToByte(srt);
-            byte[] pp = CRCLH(qq);
-            string ppp = ByteToHexString(pp);
-            srt = srt + ppp;
-            qq = hexStringToByte(srt);
-            qq = add10(qq);
-            srt = ByteToHexString(qq);
+            byte[] bytes = hexStringToByte(srt);
+            byte[] crc = CRCLH(bytes);
+            string crcHex = ByteToHexString(crc);
+            srt = srt + crcHex;
+            bytes = hexStringToByte(srt);
+            bytes = add10(bytes);
+            srt = ByteToHexString(bytes);
             srt = "10H 02H " + srt + "10H 03H";
             srt = srt.ToUpper();
             return srt;
@@ -676,20 +676,20 @@ namespace HelpClass
         public string GongliBiao(int index, string[] tmp)
         {
             string value = tmp[index + 2] + tmp[index + 1] + tmp[index];
-            string rr1 = "";
+            string result = "";
             value = Convert.ToString(int.Parse(value, System.Globalization.NumberStyles.HexNumber), 2).PadLeft(24, '0');
             if (value.Substring(0, 1) == "1")
             {
-                rr1 = "-";
+                result = "-";
                 value = value.Substring(1, 23);
-                rr1 += Convert.ToInt32(value, 2).ToString();
+                result += Convert.ToInt32(value, 2).ToString();
             }
             else
             {
                 value = value.Substring(1, 23);
-                rr1 += Convert.ToInt32(value, 2).ToString();
+                result += Convert.ToInt32(value, 2).ToString();
             }
-            return rr1;
+            return result;
         }
 
     }

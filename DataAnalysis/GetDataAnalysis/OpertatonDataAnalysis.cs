@@ -44,7 +44,7 @@ namespace DataAnalysis.GetDataAnalysis
                 string strAddWrong = Convert.ToString(model.DataUse[8], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[9], 16).PadLeft(2, '0');
                 _GetModel.AddWrong = Convert.ToInt16(strAddWrong, 16).ToString();
-                _GetModel.MackDate = GetMackTiem(new byte[] { model.DataUse[10], model.DataUse[11] });
+                _GetModel.MackDate = GetMackTime(new byte[] { model.DataUse[10], model.DataUse[11] });
                 string strMaiChong = Convert.ToString(model.DataUse[12], 16).PadLeft(2, '0') +
                           Convert.ToString(model.DataUse[13], 16).PadLeft(2, '0')+
                           Convert.ToString(model.DataUse[14], 16).PadLeft(2, '0') +
@@ -64,45 +64,45 @@ namespace DataAnalysis.GetDataAnalysis
         private string GetWrongData(byte b)
         {
             StringBuilder resultsget = new StringBuilder();
-            string re = "";
-            re = (Convert.ToString(b, 2));
-            re = re.PadLeft(8, '0');
-            if (re[0] == '1')
+            string bits = "";
+            bits = (Convert.ToString(b, 2));
+            bits = bits.PadLeft(8, '0');
+            if (bits[0] == '1')
             {
                 resultsget.Append("电机接线错误或电机有断线|");
             }
-            if (re[1] == '1')
+            if (bits[1] == '1')
             {
                 resultsget.Append("编码器连接故障|");
             }
-            if (re[2] == '1')
+            if (bits[2] == '1')
             {
                 resultsget.Append("EPROM读写时错误|");
             }
-            if (re[3] == '1')
+            if (bits[3] == '1')
             {
                 resultsget.Append("主电路输入电压超过设定值|");
             }
-            if (re[4] == '1')
+            if (bits[4] == '1')
             {
                 resultsget.Append("驱动器温度超过设定值(最高80℃)|");
             }
-            if (re[5] == '1')
+            if (bits[5] == '1')
             {
                 resultsget.Append("位置偏差计数器的数值超过设定值|");
             }
-            if (re[6] == '1')
+            if (bits[6] == '1')
             {
                 resultsget.Append("电机速度超过最大的限定值(最大3000转/分钟)|");
             }
-            if (re[7] == '1')
+            if (bits[7] == '1')
             {
                 resultsget.Append("电机电流过大|");
             }
             return resultsget.ToString();
         }
 
-        private string GetMackTiem(byte[] dt)
+        private string GetMackTime(byte[] dt)
         {
             string ret = "";
             try
